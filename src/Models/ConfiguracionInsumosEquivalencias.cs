@@ -1,0 +1,6 @@
+namespace Alpha.Repostock.Models
+{
+    public class ConfiguracionInsumosEquivalencias
+    {
+    }
+}
