@@ -1,11 +1,19 @@
+using System.Diagnostics;
 using Alpha.Repostock.Models;
 using OfficeOpenXml;
 using Xunit;
+
+// The dialog tests answer the one display's windows from outside, so no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Alpha.Repostock.Desktop.Tests
 {
     public class ExcelManagerTests
     {
+        private const string SaveAs = "timeout 60 xdotool search --sync --onlyvisible --name 'Save As' windowfocus --sync type --delay 20 ";
+        // Space, not Return: Mono stops passing keys to later windows once a message box closes on Return.
+        private const string Pregunta = "timeout 60 xdotool search --sync --onlyvisible --name Pregunta windowfocus --sync key ";
+
         [Fact]
         public void ExcelWorksheetReportes_AddsReporteSheetWithHeadersAndRows()
         {
@@ -48,6 +56,58 @@ namespace Alpha.Repostock.Desktop.Tests
                 Assert.Equal("dd/MM/yyyy", sheet.Cells[2, col].Style.Numberformat.Format);
             }
         }
+
+        [Fact]
+        public void ExcelExportacionesProcesadasPreviamente_SavesTheChosenFileAndOpensIt()
+        {
+            var file = TempXlsx();
+
+            Answering(SaveAs + file + "; xdotool key Return; " + Pregunta + "space", () =>
+                ExcelManager.ExcelExportacionesProcesadasPreviamente(new List<ExcelDescargas>
+                {
+                    new ExcelDescargas { Exportacion = "21001EC01000123A", Codigo = "PT-100" },
+                    new ExcelDescargas { Exportacion = "21001EC01000124B", Codigo = "PT-200" }
+                }));
+
+            Assert.Equal(new[] { "Destinacion", "21001EC01000123A", "21001EC01000124B" }, Column(file, "Procesadas previamente", 1));
+            Assert.Equal(new[] { "Producto", "PT-100", "PT-200" }, Column(file, "Procesadas previamente", 2));
+        }
+
+        [Fact]
+        public void ExcelProductosInexistentesEnCtit_SavesTheCodesUnderTheHeader()
+        {
+            var file = TempXlsx();
+
+            Answering(SaveAs + file + "; xdotool key Return; " + Pregunta + "space", () =>
+                ExcelManager.ExcelProductosInexistentesEnCtit(new List<string> { "PT-300", "PT-400" }));
+
+            Assert.Equal(new[] { "Codigos", "PT-300", "PT-400" }, Column(file, "Productos Inexistentes", 1));
+        }
+
+        [Fact]
+        public void DialogExports_CancelWritesNothing_EmptyListWritesOnlyTheHeader()
+        {
+            var cancelled = TempXlsx();
+            Answering(SaveAs + cancelled + "; xdotool key Escape", () =>
+                ExcelManager.ExcelProductosInexistentesEnCtit(new List<string> { "PT-300" }));
+            Assert.False(File.Exists(cancelled));
+
+            var empty = TempXlsx();
+            Answering(SaveAs + empty + "; xdotool key Return; " + Pregunta + "Tab space", () =>
+                ExcelManager.ExcelExportacionesProcesadasPreviamente(new List<ExcelDescargas>()));
+            Assert.Equal(new[] { "Destinacion" }, Column(empty, "Procesadas previamente", 1));
+            Assert.Equal(new[] { "Producto" }, Column(empty, "Procesadas previamente", 2));
+        }
+
+        private static void Answering(string xdotool, Action export)
+        {
+            using var answer = Process.Start(new ProcessStartInfo("sh", "-c \"" + xdotool + "\"") { UseShellExecute = false });
+            export();
+            answer.WaitForExit();
+            Assert.Equal(0, answer.ExitCode);
+        }
+
+        private static string TempXlsx() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
 
         private static object?[] Row(ExcelWorksheet sheet, int row) =>
             Enumerable.Range(1, 19).Select(col => sheet.Cells[row, col].Value).ToArray();
