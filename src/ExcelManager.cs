@@ -18,7 +18,7 @@ namespace Alpha.Repostock.Desktop
         /// </summary>
         public static void ExcelExportacionesProcesadasPreviamente(List<ExcelDescargas> ListExportaciones)
         {
-            ExcelPackage package = new ExcelPackage();
+            using ExcelPackage package = new ExcelPackage();
             ExcelWorksheet excelWorksheet = NewMethod(package, "Procesadas previamente");
             int row = 1;
             excelWorksheet.Cells[row, 1].Value = "Destinacion"; excelWorksheet.Cells[row, 2].Value = "Producto";
@@ -42,7 +42,7 @@ namespace Alpha.Repostock.Desktop
             // The sheet already has this name from creation, so this reassignment leaves it
             // unchanged.
             excelWorksheet.Name = "Procesadas previamente";
-            var saveFileDialog = new SaveFileDialog
+            using var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".xlsx"
             };
@@ -66,7 +66,7 @@ namespace Alpha.Repostock.Desktop
         /// </summary>
         public static void ExcelProductosInexistentesEnCtit(List<string> ListProductos)
         {
-            ExcelPackage package = new ExcelPackage();
+            using ExcelPackage package = new ExcelPackage();
             ExcelWorksheet excelWorksheet = NewMethod(package, "Productos Inexistentes");
             int row = 1;
             excelWorksheet.Cells[row, 1].Value = "Codigos";
@@ -86,7 +86,7 @@ namespace Alpha.Repostock.Desktop
             }
             excelWorksheet.Cells.AutoFitColumns();
             excelWorksheet.Name = "Productos Inexistentes";
-            var saveFileDialog = new SaveFileDialog
+            using var saveFileDialog = new SaveFileDialog
             {
                 DefaultExt = ".xlsx"
             };
