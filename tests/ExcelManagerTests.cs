@@ -10,10 +10,6 @@ namespace Alpha.Repostock.Desktop.Tests
 {
     public class ExcelManagerTests
     {
-        private const string SaveAs = "timeout 60 xdotool search --sync --onlyvisible --name 'Save As' windowfocus --sync type --delay 20 ";
-        // Space, not Return: Mono stops passing keys to later windows once a message box closes on Return.
-        private const string Pregunta = "timeout 60 xdotool search --sync --onlyvisible --name Pregunta windowfocus --sync key ";
-
         [Fact]
         public void ExcelWorksheetReportes_AddsReporteSheetWithHeadersAndRows()
         {
@@ -62,7 +58,7 @@ namespace Alpha.Repostock.Desktop.Tests
         {
             var file = TempXlsx();
 
-            Answering(SaveAs + file + "; xdotool key Return; " + Pregunta + "space", () =>
+            Answering(Answer("Save.As", "type --delay 20 " + file) + "; xdotool key Return; " + Answer("Pregunta", "key space"), () =>
                 ExcelManager.ExcelExportacionesProcesadasPreviamente(new List<ExcelDescargas>
                 {
                     new ExcelDescargas { Exportacion = "21001EC01000123A", Codigo = "PT-100" },
@@ -78,7 +74,7 @@ namespace Alpha.Repostock.Desktop.Tests
         {
             var file = TempXlsx();
 
-            Answering(SaveAs + file + "; xdotool key Return; " + Pregunta + "space", () =>
+            Answering(Answer("Save.As", "type --delay 20 " + file) + "; xdotool key Return; " + Answer("Pregunta", "key space"), () =>
                 ExcelManager.ExcelProductosInexistentesEnCtit(new List<string> { "PT-300", "PT-400" }));
 
             Assert.Equal(new[] { "Codigos", "PT-300", "PT-400" }, Column(file, "Productos Inexistentes", 1));
@@ -88,12 +84,12 @@ namespace Alpha.Repostock.Desktop.Tests
         public void DialogExports_CancelWritesNothing_EmptyListWritesOnlyTheHeader()
         {
             var cancelled = TempXlsx();
-            Answering(SaveAs + cancelled + "; xdotool key Escape", () =>
+            Answering(Answer("Save.As", "type --delay 20 " + cancelled) + "; xdotool key Escape", () =>
                 ExcelManager.ExcelProductosInexistentesEnCtit(new List<string> { "PT-300" }));
             Assert.False(File.Exists(cancelled));
 
             var empty = TempXlsx();
-            Answering(SaveAs + empty + "; xdotool key Return; " + Pregunta + "Tab space", () =>
+            Answering(Answer("Save.As", "type --delay 20 " + empty) + "; xdotool key Return; " + Answer("Pregunta", "key Tab space"), () =>
                 ExcelManager.ExcelExportacionesProcesadasPreviamente(new List<ExcelDescargas>()));
             Assert.Equal(new[] { "Destinacion" }, Column(empty, "Procesadas previamente", 1));
             Assert.Equal(new[] { "Producto" }, Column(empty, "Procesadas previamente", 2));
@@ -103,9 +99,16 @@ namespace Alpha.Repostock.Desktop.Tests
         {
             using var answer = Process.Start(new ProcessStartInfo("sh", "-c \"" + xdotool + "\"") { UseShellExecute = false });
             export();
+            // Mono hides a closed dialog's window only when messages are next handled; until then the next test would find it.
+            Application.DoEvents();
             answer.WaitForExit();
             Assert.Equal(0, answer.ExitCode);
         }
+
+        // Retries the search, as xdotool dies when a window closes while it looks. Space, not Return, answers
+        // "Pregunta": Mono stops passing keys to later windows once a message box closes on Return.
+        private static string Answer(string window, string command) =>
+            "timeout 60 sh -c 'until xdotool search --onlyvisible --name " + window + " windowfocus --sync " + command + "; do sleep 0.2; done'";
 
         private static string TempXlsx() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
 
