@@ -19,7 +19,7 @@ namespace Alpha.Repostock.Desktop
         public static void ExcelExportacionesProcesadasPreviamente(List<ExcelDescargas> ListExportaciones)
         {
             using ExcelPackage package = new ExcelPackage();
-            ExcelWorksheet excelWorksheet = NewMethod(package, "Procesadas previamente");
+            ExcelWorksheet excelWorksheet = AddWorksheet(package, "Procesadas previamente");
             int row = 1;
             excelWorksheet.Cells[row, 1].Value = "Destinacion"; excelWorksheet.Cells[row, 2].Value = "Producto";
             for (int col = 1; col <= 2; col++)
@@ -67,7 +67,7 @@ namespace Alpha.Repostock.Desktop
         public static void ExcelProductosInexistentesEnCtit(List<string> ListProductos)
         {
             using ExcelPackage package = new ExcelPackage();
-            ExcelWorksheet excelWorksheet = NewMethod(package, "Productos Inexistentes");
+            ExcelWorksheet excelWorksheet = AddWorksheet(package, "Productos Inexistentes");
             int row = 1;
             excelWorksheet.Cells[row, 1].Value = "Codigos";
             // Runs once; kept in the same form as the multi-column header loops.
@@ -109,7 +109,7 @@ namespace Alpha.Repostock.Desktop
         public static ExcelWorksheet ExcelWorksheetReportes(ref ExcelPackage package, List<Reporte> presentacion)
         {
 
-            ExcelWorksheet excelWorksheet = NewMethod(package, "Anexo I");
+            ExcelWorksheet excelWorksheet = AddWorksheet(package, "Anexo I");
             int row = 1;
             excelWorksheet.Cells[row, 1].Value = "Despacho"; excelWorksheet.Cells[row, 2].Value = "Despachante";
             excelWorksheet.Cells[row, 3].Value = "Importador"; excelWorksheet.Cells[row, 4].Value = "Estado";
@@ -168,7 +168,7 @@ namespace Alpha.Repostock.Desktop
         /// <summary>
         /// Adding a name that already exists in the workbook makes EPPlus throw.
         /// </summary>
-        private static ExcelWorksheet NewMethod(ExcelPackage package, string PageName)
+        private static ExcelWorksheet AddWorksheet(ExcelPackage package, string PageName)
         {
             return package.Workbook.Worksheets.Add(PageName);
         }
